@@ -23,6 +23,7 @@ public static partial class Program {
 
 	public static void Start() {
 		Engine.Register("Menu", MenuScene);
+		for (int n = 1; n <= 20; n++) Engine.Register("level" + n, LevelScene);
 		Application.LoadLevel("Menu");
 		Step();
 	}

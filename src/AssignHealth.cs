@@ -48,11 +48,11 @@ public class AssignHealth : MonoBehaviour {
 			box.SetActive(false);
 
 
-			// Effect, ring hiding and destroying after 6 s run only when the heal went past
-			// MaxHealth.
+			// The heal is capped at MaxHealth; effect, ring hiding and destroying after 6 s follow
+			// every heal.
 			if(ch.Health>ch.MaxHealth){
 				ch.Health=ch.MaxHealth;
-
+			}
 				if(eff!=null){
 					GameObject temp=Instantiate(eff,transform.position,Quaternion.identity) as GameObject;
 					Destroy(gameObject,6);
@@ -60,7 +60,6 @@ public class AssignHealth : MonoBehaviour {
 					if(ring)ring.SetActive(false);
 				}
 
-			}
 		
 		}
 	

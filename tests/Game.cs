@@ -29,6 +29,8 @@ static class Game {
 	/// <summary>The last screen printed.</summary>
 	public static string Screen(string output) => output.Substring(output.LastIndexOf("== "));
 
+	public static int Count(string output, string part) => output.Split(part).Length - 1;
+
 	static string Capture(Action run) {
 		TextWriter console = Console.Out;
 		var output = new StringWriter();

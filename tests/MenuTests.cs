@@ -106,7 +106,7 @@ public class MenuTests {
 		Assert.Contains("status \"AVAILABLE\"", Game.Do("Upgrade.OnPrevGunClick"));
 		shown = Game.Do("Upgrade.OnPrevGunClick", "Upgrade.OnPrevGunClick", "Upgrade.OnBuyrSelectClick");
 		Assert.Equal(2, GameManager.currentweapon);
-		Assert.Contains("level1", shown);
+		Assert.StartsWith("== level1", Game.Screen(shown));
 	}
 
 	[Fact]
