@@ -44,9 +44,15 @@ namespace UnityEngine {
 			}
 			foreach (GameObject o in objects.Where(o => !o.transform.parent && !kept.Contains(o)).ToList()) Kill(o);
 			scene = name;
+			Build(build);
+		}
+
+		/// <summary>Makes objects with their messages held back, then each active one, in the order made, gets
+		/// Awake and OnEnable.</summary>
+		static void Build(Action make) {
 			int first = objects.Count;
 			holding++;
-			try { build(); } finally { holding--; }
+			try { make(); } finally { holding--; }
 			foreach (GameObject o in objects.Skip(first).ToList()) if (o.activeInHierarchy) Propagate(o, true, false);
 		}
 
@@ -100,14 +106,13 @@ namespace UnityEngine {
 		/// <summary>Copies an object with its children and components; references inside the copy point into it.</summary>
 		internal static GameObject Clone(GameObject original) {
 			var map = new Dictionary<Object, Object>();
-			int first = objects.Count;
-			holding++;
-			GameObject copy;
-			try { copy = Copy(original, null, map); } finally { holding--; }
-			foreach (Component c in map.Values.OfType<Component>())
-				foreach (FieldInfo f in c.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
-					if (f.GetValue(c) is Object v && map.TryGetValue(v, out Object mapped)) f.SetValue(c, mapped);
-			foreach (GameObject o in objects.Skip(first).ToList()) if (o.activeInHierarchy) Propagate(o, true, false);
+			GameObject copy = null;
+			Build(() => {
+				copy = Copy(original, null, map);
+				foreach (Component c in map.Values.OfType<Component>())
+					foreach (FieldInfo f in c.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
+						if (f.GetValue(c) is Object v && map.TryGetValue(v, out Object mapped)) f.SetValue(c, mapped);
+			});
 			return copy;
 		}
 
