@@ -52,7 +52,9 @@ public static partial class Program {
 		Fill(upgrade, shop, "availablecoins", "gunstrip", "lockbtn", "guncostdisp", "range", "accuracy", "stability", "status", "gundescription",
 			"gname", "loading", "gun_blue", "gun_green", "laun_blue", "laun_green", "jack_blue", "jack_green", "health_blue", "health_green", "nmainimage");
 		Fill(upgrade, upgrade.guncostdisp, "guncost");
-		foreach (string strip in new[] { "launcherstrip", "jacketstrip", "healthstrip" }) typeof(Upgrade).GetField(strip).SetValue(upgrade, Obj(strip, shop, false));
+		upgrade.launcherstrip = Obj("launcherstrip", shop, false);
+		upgrade.jacketstrip = Obj("jacketstrip", shop, false);
+		upgrade.healthstrip = Obj("healthstrip", shop, false);
 		upgrade.UpgradeWeapon = Models(Obj("GunModels", shop), "Gun", 5);
 		upgrade.UpgradeLauncher = Models(upgrade.launcherstrip, "Launcher", 3);
 		upgrade.UpgradeJacket = Models(upgrade.jacketstrip, "Jacket", 3);
