@@ -13,8 +13,7 @@ public class Menu : MonoBehaviour {
 
     void OnEnable()
     {
-        // Subscribed on every enable but removed only in OnDestroy, so each re-enable adds another
-        // handler.
+        // Subscribed on every enable and removed on every disable, so one handler at a time.
         PlayGameServicesHandler.PlayGamesSignInEvent += OnPlayGamesSuccess;
         enabletimerbuttons = false;
         float delay = 0.0f;
@@ -39,7 +38,7 @@ public class Menu : MonoBehaviour {
         AdsManager.Instance.SetStatus(ReachedPage.Menu, 0);
     }
 
-    void OnDestroy()
+    void OnDisable()
     {
         PlayGameServicesHandler.PlayGamesSignInEvent-=OnPlayGamesSuccess;
     }

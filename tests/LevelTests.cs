@@ -48,6 +48,10 @@ public class LevelTests {
 		shown = Game.Screen(Game.Do("LevelComplete.OnHomeClick"));
 		Assert.StartsWith("== Menu", shown);
 		Assert.Contains("Canvas/Menu/Start", shown);
+		// A fallen enemy whose body is gone before its check still leaves the list.
+		Game.Do(Play(5).Append("hit Enemy1 100").ToArray());
+		Object.Destroy(GameObject.Find("Enemy1"));
+		Assert.Contains("LevelComplete/reward", Game.Do(Win.Skip(1).ToArray()));
 	}
 
 	[Fact]

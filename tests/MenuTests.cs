@@ -27,6 +27,9 @@ public class MenuTests {
 			Assert.Contains("Canvas/Menu/Start", shown);
 			Assert.DoesNotContain("Canvas/" + panel + "/", shown);
 		}
+		var signIn = (System.Delegate)typeof(PlayGameServicesHandler).GetField("PlayGamesSignInEvent",
+			System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null);
+		Assert.Single(signIn.GetInvocationList());
 	}
 
 	[Fact]

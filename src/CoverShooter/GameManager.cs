@@ -131,16 +131,16 @@ namespace CoverShooter
 		}
 
 		/// <summary>
-		/// Removes at most one dead enemy per call, then shows the complete screen once the list is
-		/// empty.
+		/// Removes at most one dead enemy per call, and the destroyed ones it passes, then shows the
+		/// complete screen once the list is empty.
 		/// </summary>
 		void check(){
 			for(int a=0;a<leveltargets.Count;a++){
-				if(leveltargets[a].GetComponent<CharacterHealth>()&&leveltargets[a].GetComponent<CharacterHealth>().Health<=0){
+				if(leveltargets[a]!=null&&leveltargets[a].GetComponent<CharacterHealth>()&&leveltargets[a].GetComponent<CharacterHealth>().Health<=0){
 					leveltargets.RemoveAt(a);
 					break;
 				}else if(leveltargets.Count>0 && leveltargets[a]==null)
-					leveltargets.RemoveAt(a);
+					leveltargets.RemoveAt(a--);
 			}
 			if (leveltargets.Count == 0) {
 				UIManager.obj.ShowComplete();

@@ -42,6 +42,9 @@ public class Upgrade : MonoBehaviour {
 		availablecoins.text = GameManager.Coins.ToString ();
 		loading.SetActive (false);
 		EnableGuns ();
+		DisableLauncher ();
+		DisableJackets ();
+		DisableHealth ();
 
 		float animdelay = 0;
 		for (int i=0; i<spr.Length; i++) {
@@ -179,9 +182,9 @@ public class Upgrade : MonoBehaviour {
 		bool[] locks=PlayerPrefsX.GetBoolArray("LineOfControlWeapons",true,10);
 		
 		locks [0] = false; 
-		// A locked gun with enough coins is bought and saved without being selected; an owned gun
-		// is selected and the level starts.
-		if (locks [_currentgunindex]) {
+		// A locked gun that costs coins is bought, given enough coins, and saved without being
+		// selected; an owned or free gun is selected and the level starts.
+		if (locks [_currentgunindex]&&GunDesc [_currentgunindex].cost!=0) {
 
 			//buy..
 			if(GameManager.Coins>=GunDesc [_currentgunindex].cost){

@@ -61,13 +61,18 @@ namespace UnityEngine {
 			return c;
 		}
 
-		public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();
+		public T GetComponent<T>() => destroyed ? throw new MissingReferenceException("The GameObject " + name + " has been destroyed")
+			: components.OfType<T>().FirstOrDefault();
 
 		public void SendMessage(string methodName, object value) {
 			foreach (MonoBehaviour b in components.OfType<MonoBehaviour>().ToArray()) Engine.Call(b, methodName, value);
 		}
 
 		public static GameObject Find(string name) => Engine.objects.FirstOrDefault(o => o.activeInHierarchy && o.name == name);
+	}
+
+	public class MissingReferenceException : Exception {
+		public MissingReferenceException(string message) : base(message) { }
 	}
 
 	public class Component : Object {
