@@ -32,11 +32,11 @@ public class Upgrade : MonoBehaviour {
 	public HealthBars[] HealthDesc;
 
 	public GameObject[] spr;
-	bool enabletimerbutns;
+	bool enabletimerbuttons;
 
 	void OnEnable(){
 
-		enabletimerbutns = false;
+		enabletimerbuttons = false;
 
 		// Buttons wait 1.5 s for the pop-in animation before reacting.
 		availablecoins.text = GameManager.Coins.ToString ();
@@ -60,7 +60,7 @@ public class Upgrade : MonoBehaviour {
 
 	void EnableButtons(){
 
-		enabletimerbutns = true;
+		enabletimerbuttons = true;
 	}
 
 	public void OnGunIcnClick(){
@@ -74,7 +74,7 @@ public class Upgrade : MonoBehaviour {
 
 	public void OnBackClick(){
 
-		if (enabletimerbutns) {
+		if (enabletimerbuttons) {
 			UIManager.obj.ShowLevels();
 		}
 	}
