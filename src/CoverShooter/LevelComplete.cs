@@ -14,7 +14,7 @@ namespace CoverShooter
 		/// Reward per level, read at level minus one, so levels 1 to 20 are covered. Level 3 pays
 		/// 2400 coins and posts 24000 to the leaderboard.
 		/// </summary>
-		int[] lvlcosts=new int[]{2000,2200,2400,2600,3000,3500,4000,4500,5000,5500,6000,6500,7000,7500,9000,10000,12000,15000,20000,25000};
+		int[] lvlrewards=new int[]{2000,2200,2400,2600,3000,3500,4000,4500,5000,5500,6000,6500,7000,7500,9000,10000,12000,15000,20000,25000};
 		public Text OldPrice;
 		public Text DiscountPrice;
 
@@ -28,9 +28,9 @@ namespace CoverShooter
 				delay += 0.15f;
 			}
 
-			GameManager.leveltotalcash=lvlcosts[SelectLevel._openedlevel-1];
+			GameManager.leveltotalcash=lvlrewards[SelectLevel._openedlevel-1];
 			// Cast to long before multiplying by 10.
-			PlayGameServicesHandler.Instance.PushScoreToLeaderBoard((long)lvlcosts[SelectLevel._openedlevel-1]*10);
+			PlayGameServicesHandler.Instance.PushScoreToLeaderBoard((long)lvlrewards[SelectLevel._openedlevel-1]*10);
 
 			// Even levels unlock achievement level/2 - 1: level 2 gives 0, level 20 gives 9.
 			if (SelectLevel._openedlevel % 2 == 0) {
