@@ -9,10 +9,10 @@ namespace CoverShooter{
 		public GameObject[] allchars_p;
 		public GameObject[] healthpacks;
 		public GameObject dotref;
-		GameObject[] chr;
+		GameObject[] chardots;
 		AssignHealth[] hlt;
 		GameObject hero;
-		int no;
+		int framecount;
 
 		Vector3 herodiff;
 		Vector3 udist=Vector3.zero;
@@ -21,11 +21,11 @@ namespace CoverShooter{
 		void Start () {
 			AIController[] a=FindObjectsOfType<AIController>();
 			hero=FindObjectOfType<MobileController>().gameObject;
-			// Slot 0 is the hero and enemies follow; chr matches allchars_p slot for slot.
+			// Slot 0 is the hero and enemies follow; chardots matches allchars_p slot for slot.
 			allchars_p=new GameObject[a.Length+1];
 			hlt = FindObjectsOfType<AssignHealth>();
 			healthpacks=new GameObject[hlt.Length];
-			chr=new GameObject[allchars_p.Length];
+			chardots=new GameObject[allchars_p.Length];
 			for(int b=0;b<a.Length+1;b++){
 				if(b==0)
 					allchars_p[b]=hero;
@@ -34,22 +34,22 @@ namespace CoverShooter{
 			}
 
 			for(int c=0;c<allchars_p.Length;c++){
-				chr[c]=Instantiate(dotref)as GameObject;
-				chr[c].transform.parent=dotref.transform.parent;
+				chardots[c]=Instantiate(dotref)as GameObject;
+				chardots[c].transform.parent=dotref.transform.parent;
 
 				if(c==0)
-					chr[c].GetComponent<Image>().color=Color.green;
+					chardots[c].GetComponent<Image>().color=Color.green;
 				else
-					chr[c].GetComponent<Image>().color=Color.red;
+					chardots[c].GetComponent<Image>().color=Color.red;
 				// World (2, 0, -3) becomes (2, -3, 0), times 5 gives (10, -15, 0).
 				Vector3 temp=allchars_p[c].transform.position;
 				temp.y=temp.z;
 				temp.z=0;
-				chr[c].transform.position=temp*5;
+				chardots[c].transform.position=temp*5;
 
 			}
 
-			herodiff=chr[0].transform.position;
+			herodiff=chardots[0].transform.position;
 			for(int d=0;d<hlt.Length;d++){
 				healthpacks[d]=Instantiate(dotref)as GameObject;
 				healthpacks[d].transform.parent=dotref.transform.parent;
@@ -66,17 +66,17 @@ namespace CoverShooter{
 		// Update is called once per frame
 		void Update () {
 			// Refreshes every 10 frames.
-			if(no%10==0){
-				no=0;
+			if(framecount%10==0){
+				framecount=0;
 
 
-				for(int a=0;a<chr.Length;a++){
+				for(int a=0;a<chardots.Length;a++){
 					// Destroyed characters are skipped, so their dot keeps its last place.
 					if(allchars_p[a]){
 						if(allchars_p[a].GetComponent<CharacterHealth>().Health<=0)
-							chr[a].SetActive(false);
+							chardots[a].SetActive(false);
 						else
-							chr[a].SetActive(true);
+							chardots[a].SetActive(true);
 						Vector3 pos=allchars_p[a].transform.position;	
 						pos.y=pos.z;
 						pos.z=0;
@@ -86,7 +86,7 @@ namespace CoverShooter{
 							// in z shows 20 up.
 							udist=pos*5-herodiff;
 						}
-						chr[a].transform.localPosition=pos*5-herodiff-udist;
+						chardots[a].transform.localPosition=pos*5-herodiff-udist;
 					}
 				}
 
@@ -103,7 +103,7 @@ namespace CoverShooter{
 					}
 				}
 			}
-			no++;
+			framecount++;
 
 		}
 
