@@ -54,7 +54,7 @@ public class AssignHealth : MonoBehaviour {
 				ch.Health=ch.MaxHealth;
 			}
 				if(eff!=null){
-					GameObject temp=Instantiate(eff,transform.position,Quaternion.identity) as GameObject;
+					GameObject temp=Instantiate(eff,transform.position,Quaternion.identity);
 					Destroy(gameObject,6);
 					Destroy(temp,4);
 					if(ring)ring.SetActive(false);

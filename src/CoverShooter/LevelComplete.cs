@@ -29,8 +29,7 @@ namespace CoverShooter
 			}
 
 			GameManager.leveltotalcash=lvlrewards[SelectLevel._openedlevel-1];
-			// Cast to long before multiplying by 10.
-			PlayGameServicesHandler.Instance.PushScoreToLeaderBoard((long)lvlrewards[SelectLevel._openedlevel-1]*10);
+			PlayGameServicesHandler.Instance.PushScoreToLeaderBoard(lvlrewards[SelectLevel._openedlevel-1]*10);
 
 			// Even levels unlock achievement level/2 - 1: level 2 gives 0, level 20 gives 9.
 			if (SelectLevel._openedlevel % 2 == 0) {

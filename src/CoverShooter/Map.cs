@@ -34,7 +34,7 @@ namespace CoverShooter{
 			}
 
 			for(int c=0;c<allchars_p.Length;c++){
-				chardots[c]=Instantiate(dotref)as GameObject;
+				chardots[c]=Instantiate(dotref);
 				chardots[c].transform.parent=dotref.transform.parent;
 
 				if(c==0)
@@ -51,7 +51,7 @@ namespace CoverShooter{
 
 			herodiff=chardots[0].transform.position;
 			for(int d=0;d<hlt.Length;d++){
-				healthpacks[d]=Instantiate(dotref)as GameObject;
+				healthpacks[d]=Instantiate(dotref);
 				healthpacks[d].transform.parent=dotref.transform.parent;
 				healthpacks[d].GetComponent<Image>().color=Color.yellow;
 				Vector3 temp=hlt[d].transform.position;

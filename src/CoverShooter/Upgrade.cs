@@ -148,8 +148,8 @@ public class Upgrade : MonoBehaviour {
 		uiscale.x = GunDesc [_currentgunindex].stability;
 		stability.localScale = uiscale;
 
-		gundescription.text = GunDesc [_currentgunindex].description.ToString ();
-		gname.text = GunDesc [_currentgunindex].name.ToString ();
+		gundescription.text = GunDesc [_currentgunindex].description;
+		gname.text = GunDesc [_currentgunindex].name;
 
 		// A gun with zero cost counts as owned even when its lock flag is still set.
 		if (!locks [_currentgunindex]||GunDesc [_currentgunindex].cost==0) {
@@ -163,7 +163,6 @@ public class Upgrade : MonoBehaviour {
 			guncostdisp.SetActive(true);
 			guncost.text = GunDesc [_currentgunindex].cost.ToString ();
 			inbuyrsel.text="BUY";
-			status.text = string.Empty;
 			status.text="LOCKED";
 		}
 
